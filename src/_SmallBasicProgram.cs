@@ -65,7 +65,7 @@ internal sealed class _SmallBasicProgram
 				break;
 			}
 			Shapes.Move(txt, x, y);
-			y = (double)y - 1.0;
+			y = y - 1.0;
 			Program.Delay(50.0);
 		}
 		mensagem();
@@ -114,9 +114,9 @@ internal sealed class _SmallBasicProgram
 					}
 					language_replacebreak();
 				}
-				i = (double)i + 1.0;
+				i = i + 1.0;
 			}
-			ln = (double)ln + 1.0;
+			ln = ln + 1.0;
 			datline = File.ReadLine(Program.Directory + "/" + lang + ".dat", ln);
 		}
 		i = 1.0;
@@ -130,7 +130,7 @@ internal sealed class _SmallBasicProgram
 			{
 				nmenu = i;
 			}
-			i = (double)i + 1.0;
+			i = i + 1.0;
 		}
 		i = Stack.PopValue("local");
 	}
@@ -143,7 +143,7 @@ internal sealed class _SmallBasicProgram
 		{
 			// Keeps the text before the marker, inserts CR LF, then skips the four characters of
 			// "<br>".
-			dat[index[i]] = Text.GetSubText(dat[index[i]], 1.0, (double)p - 1.0) + crlf + Text.GetSubTextToEnd(dat[index[i]], (double)p + 4.0);
+			dat[index[i]] = Text.GetSubText(dat[index[i]], 1.0, p - 1.0) + crlf + Text.GetSubTextToEnd(dat[index[i]], p + 4.0);
 		}
 	}
 
