@@ -60,7 +60,7 @@ internal sealed class _SmallBasicProgram
 		{
 			// Starting at 560, just below the 550-pixel window, the text moves up 1 pixel every 50
 			// ms until y reaches -200, about 38 seconds.
-			if (!((-200.0 < y)))
+			if (!(-200.0 < y))
 			{
 				break;
 			}
@@ -93,14 +93,14 @@ internal sealed class _SmallBasicProgram
 			i = 1.0;
 			while (true)
 			{
-				if (!((i <= nitem)))
+				if (!(i <= nitem))
 				{
 					break;
 				}
 				// Each line of the .dat file is a Small Basic array string; its entries are merged
 				// into dat, so a key on a later line overwrites an earlier one.
 				dat[index[i]] = datline[index[i]];
-				if ((max < index[i]))
+				if (max < index[i])
 				{
 					max = index[i];
 				}
@@ -122,7 +122,7 @@ internal sealed class _SmallBasicProgram
 		i = 1.0;
 		while (true)
 		{
-			if (!((i <= 10.0)))
+			if (!(i <= 10.0))
 			{
 				break;
 			}
@@ -139,7 +139,7 @@ internal sealed class _SmallBasicProgram
 	{
 		p = Text.GetIndexOf(dat[index[i]], "<br>");
 		crlf = Text.GetCharacter(13.0) + Text.GetCharacter(10.0);
-		if ((0.0 < p))
+		if (0.0 < p)
 		{
 			// Keeps the text before the marker, inserts CR LF, then skips the four characters of
 			// "<br>".
